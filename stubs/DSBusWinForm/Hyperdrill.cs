@@ -1,0 +1,219 @@
+// Stand-in of the browse framework (Welranor.DSBus.WinForm): a browse window over a list method of a
+// service, with a search bar, an explorer bar of buttons, and the entry forms and child browses
+// they open, all driven by the settings' drills table.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Windows.Forms;
+using Welranor.DSBus.WinForm.DataEntry;
+using Welranor.Framework.BaseWinForm;
+
+namespace Welranor.DSBus.WinForm.Hyperdrill
+{
+    public class ExternalSearch
+    {
+        public string FieldName { get; set; }
+        public string Oper { get; set; }
+        public string ValueFrom { get; set; }
+        public string ValueTo { get; set; }
+    }
+
+    /// <summary>The first four give a copy of the selected row; the others the columns with no row.</summary>
+    public enum SelectMode { SelectedRow, SelectRow, Selected, AllBrowserData, BrowserDataRow, EmptyRow, New }
+
+    /// <summary>The first three add or replace rows in the browse; the others remove them.</summary>
+    public enum MergeMode { BrowserDataSet, KeepRecordsetAddNew, Add, BrowserDataRow, RemoveRecords, Delete }
+
+    public class ExploreBarButtonPressedEventArgs : EventArgs
+    {
+        public string key;
+
+        public ExploreBarButtonPressedEventArgs(string key)
+        {
+            this.key = key;
+        }
+    }
+
+    public delegate void ExplorerBarButtonPressedEvent(object sender, ExploreBarButtonPressedEventArgs e);
+
+    public class FrmHyperdrill : FrmBaseForm
+    {
+        internal readonly ComboBox CmbField = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        internal readonly ComboBox CmbOper = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 70 };
+        internal readonly TextBox TxbValueFrom = new TextBox();
+        internal readonly TextBox TxbValueTo = new TextBox();
+        internal readonly FlowLayoutPanel ExplorerBar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
+        internal readonly DataGridView DgrBrowser = new DataGridView
+        {
+            Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
+        };
+        internal DataRow Drill;
+
+        public FrmHyperdrill()
+        {
+            Width = 700;
+            Height = 450;
+            CmbOper.Items.AddRange(new object[] { "=", "<>", "<", ">", "<=", ">=", "like", "between" });
+            CmbOper.SelectedIndex = 0;
+            Button search = new Button { Text = "Search", Name = "ButSearch" };
+            search.Click += (s, e) => HyperdrillService.LoadBrowserData();
+            FlowLayoutPanel searchBar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 32 };
+            searchBar.Controls.AddRange(new Control[] { CmbField, CmbOper, TxbValueFrom, TxbValueTo, search });
+            Controls.Add(DgrBrowser);
+            Controls.Add(ExplorerBar);
+            Controls.Add(searchBar);
+        }
+
+        public string DrillCode { get; set; }
+        public int UserAccessRight { get; set; }
+        public FrmHyperdrill ParentDrillForm { get; set; }
+        public List<ExternalSearch> ExternalSearchs { get; } = new List<ExternalSearch>();
+        public HyperdrillService HyperdrillService { get; private set; }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            Drill = ServiceAgent.ConfigManager.GetConfigTable("drills").Select("drillcode='" + DrillCode.Replace("'", "''") + "'")[0];
+            Text = (string)Drill["title"];
+            string serviceType = Convert.ToString(Drill["hyperdrillservice"]);
+            HyperdrillService = serviceType == "" ? new HyperdrillService() : (HyperdrillService)Activator.CreateInstance(Type.GetType(serviceType, true));
+            HyperdrillService.FrmHyperdrill = this;
+            if (!HyperdrillService.Initialize())
+            {
+                Close();
+                return;
+            }
+
+            bool entryForm = Convert.ToString(Drill["entryform"]) != "";
+            AddButton("add", entryForm && (UserAccessRight & AccessRight.Add) != 0);
+            AddButton("update", entryForm && (UserAccessRight & AccessRight.Update) != 0);
+            AddButton("delete", entryForm && (UserAccessRight & AccessRight.Delete) != 0);
+            AddButton("ok", (UserAccessRight & AccessRight.Ok) != 0);
+            AddButton(Convert.ToString(Drill["childdrill"]), Convert.ToString(Drill["childdrill"]) != "");
+        }
+
+        private void AddButton(string key, bool allowed)
+        {
+            if (!allowed) return;
+            Button button = new Button { Text = key, Name = key, AutoSize = true };
+            button.Click += (s, e) => HyperdrillService.PressButton(key);
+            ExplorerBar.Controls.Add(button);
+        }
+    }
+
+    /// <summary>Reads a drill's data through the consumer container and answers its entry forms.</summary>
+    public class HyperdrillService
+    {
+        private object service;
+        private Type contract;
+        private DataTable browse;
+
+        public FrmHyperdrill FrmHyperdrill { get; set; }
+        public string ExplorerBarKeyPressed { get; private set; }
+        public event ExplorerBarButtonPressedEvent ExplorerBarButtonPressed;
+
+        public virtual bool Initialize()
+        {
+            DataRow drill = FrmHyperdrill.Drill;
+            service = FrmHyperdrill.ServiceAgent.GetServiceContainerService((string)drill["container"], (string)drill["serviceid"], "RemoteServiceConsumer");
+            contract = RemotingServices.GetRealProxy(service).GetProxiedType();
+            string schemaMethod = Convert.ToString(drill["schemamethod"]);
+            if (schemaMethod != "")
+            {
+                DataSet schema = new DataSet();
+                schema.ReadXmlSchema(new StringReader((string)contract.GetMethod(schemaMethod).Invoke(service, null)));
+                SetSearchFields(schema.Tables[0]);
+            }
+            LoadBrowserData();
+            return true;
+        }
+
+        public DataSet GetBrowserData(SelectMode mode)
+        {
+            DataSet data = new DataSet();
+            DataTable copy = browse.Clone();
+            data.Tables.Add(copy);
+            DataRowView current = FrmHyperdrill.DgrBrowser.CurrentRow?.DataBoundItem as DataRowView;
+            if (mode <= SelectMode.AllBrowserData && current != null) copy.ImportRow(current.Row);
+            return data;
+        }
+
+        public void MergeBrowserData(DataSet data, MergeMode mode)
+        {
+            DataTable source = data.Tables[browse.TableName] ?? data.Tables[0];
+            foreach (DataRow row in source.Rows)
+            {
+                if (mode <= MergeMode.Add) browse.LoadDataRow(row.ItemArray, true);
+                else browse.Rows.Find(row[browse.PrimaryKey[0].ColumnName])?.Delete();
+            }
+            browse.AcceptChanges();
+        }
+
+        internal void LoadBrowserData()
+        {
+            DataRow drill = FrmHyperdrill.Drill;
+            MethodInfo method = contract.GetMethod((string)drill["method"]);
+            DataSet data = (DataSet)method.Invoke(service, method.GetParameters().Length == 0 ? null : new object[] { CreateSearch() });
+            browse = data.Tables[0];
+            browse.TableName = (string)drill["table"];
+            string keyField = Convert.ToString(drill["keyfield"]);
+            if (keyField != "") browse.PrimaryKey = new[] { browse.Columns[keyField] };
+            if (FrmHyperdrill.CmbField.Items.Count == 0) SetSearchFields(browse);
+            FrmHyperdrill.DgrBrowser.DataSource = browse;
+        }
+
+        internal void PressButton(string key)
+        {
+            ExplorerBarKeyPressed = key;
+            ExplorerBarButtonPressed?.Invoke(this, new ExploreBarButtonPressedEventArgs(key));
+            DataRow drill = FrmHyperdrill.Drill;
+            FrmBaseForm form;
+            if (key == Convert.ToString(drill["childdrill"]))
+            {
+                form = new FrmHyperdrill { DrillCode = key, ParentDrillForm = FrmHyperdrill, UserAccessRight = FrmHyperdrill.UserAccessRight };
+            }
+            else if (key == "add" || key == "update" || key == "delete")
+            {
+                FrmBaseDataEntry entry = (FrmBaseDataEntry)Activator.CreateInstance(Type.GetType((string)drill["entryform"], true));
+                entry.HyperdrillService = this;
+                form = entry;
+            }
+            else
+            {
+                return;
+            }
+            form.ServiceAgent = FrmHyperdrill.ServiceAgent;
+            form.MdiParent = FrmHyperdrill.MdiParent;
+            form.Show();
+        }
+
+        private void SetSearchFields(DataTable table)
+        {
+            FrmHyperdrill.CmbField.Items.Add("");
+            foreach (DataColumn column in table.Columns) FrmHyperdrill.CmbField.Items.Add(column.ColumnName);
+        }
+
+        /// <summary>The drillsearch set: the search bar in row 0, then each external search.</summary>
+        private DataSet CreateSearch()
+        {
+            DataSet search = new DataSet();
+            DataTable table = search.Tables.Add("drillsearch");
+            foreach (string column in new[] { "drsfieldname", "drsoperator", "drsvaluefrom", "drsvalueto" }) table.Columns.Add(column);
+            table.Rows.Add(FrmHyperdrill.CmbField.Text, FrmHyperdrill.CmbOper.Text, FrmHyperdrill.TxbValueFrom.Text, FrmHyperdrill.TxbValueTo.Text);
+            foreach (ExternalSearch external in FrmHyperdrill.ExternalSearchs) table.Rows.Add(external.FieldName, external.Oper, external.ValueFrom, external.ValueTo);
+            return search;
+        }
+    }
+}
+
+namespace Welranor.DSBus.WinForm.DataEntry
+{
+    public class FrmBaseDataEntry : FrmBaseForm
+    {
+        public Welranor.DSBus.WinForm.Hyperdrill.HyperdrillService HyperdrillService { get; set; }
+    }
+}
