@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Remoting;
 using System.Windows.Forms;
 using Welranor.DSBus.WinForm.DataEntry;
 using Welranor.Framework.BaseWinForm;
@@ -120,7 +119,8 @@ namespace Welranor.DSBus.WinForm.Hyperdrill
         {
             DataRow drill = FrmHyperdrill.Drill;
             service = FrmHyperdrill.ServiceAgent.GetServiceContainerService((string)drill["container"], (string)drill["serviceid"], "RemoteServiceConsumer");
-            contract = RemotingServices.GetRealProxy(service).GetProxiedType();
+            DataTable services = FrmHyperdrill.ServiceAgent.ConfigManager.GetConfigTable("services");
+            contract = Type.GetType((string)services.Select("serviceid='" + drill["serviceid"] + "'")[0]["contract"], true);
             string schemaMethod = Convert.ToString(drill["schemamethod"]);
             if (schemaMethod != "")
             {

@@ -146,7 +146,7 @@ namespace Welranor.Framework.ServiceContainer
             IMethodReturnMessage reply = (IMethodReturnMessage)RemotingServices.ExecuteMessage(interceptor, busCall);
 
             IMethodReturnMessage contractReply = reply.ReturnValue as IMethodReturnMessage;
-            stream = Serialize(contractReply == null || contractReply.Exception != null ? null : contractReply.ReturnValue);
+            stream = Serialize(new object[] { contractReply == null || contractReply.Exception != null ? null : contractReply.ReturnValue });
             for (int i = sinks.Count - 1; i >= 0; i--) sinks[i].Response(reply, headers, ref stream, states[i]);
             return reply;
         }
