@@ -27,7 +27,7 @@ namespace Welranor.Framework.BaseWinForm
             Text = "Service Agent";
             Width = 520;
             Height = 420;
-            ListBox containers = new ListBox { Dock = DockStyle.Bottom, Height = 110, DisplayMember = "Id" };
+            ListBox containers = new ListBox { Dock = DockStyle.Bottom, Height = 110, DisplayMember = "Id", Name = "LstContainers" };
             foreach (BaseServiceContainer container in agent.Containers) containers.Items.Add(container);
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32 };
             Button properties = new Button { Text = "Properties", Name = "ButProperties" };

@@ -1,0 +1,67 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Welranor.Tests
+{
+    /// <summary>Drives the windows as a user would: finds them, types into them, presses their buttons.</summary>
+    public static class Ui
+    {
+        public static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        public static T Open<T>() where T : Form
+        {
+            Pump();
+            return Application.OpenForms.OfType<T>().Last(f => !f.IsDisposed);
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+
+        public static void Click(Control parent, string button)
+        {
+            Find<Button>(parent, button).PerformClick();
+            Pump();
+        }
+
+        /// <summary>Types text and leaves the box, so its binding takes the value.</summary>
+        public static void Type(Control parent, string box, string text)
+        {
+            Control control = Find<Control>(parent, box);
+            control.Text = text;
+            foreach (Binding binding in control.DataBindings) binding.WriteValue();
+        }
+
+        /// <summary>Selects the browse row whose column holds the value.</summary>
+        public static void Select(Control parent, string column, object value)
+        {
+            DataGridView grid = parent.Controls.OfType<DataGridView>().First();
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells[column].Value, value));
+            grid.CurrentCell = row.Cells[column];
+        }
+
+        /// <summary>Runs the action on the next window of type T once it opens, even a modal one.</summary>
+        public static void WhenOpen<T>(Action<T> action) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                action(form);
+            };
+            timer.Start();
+        }
+    }
+}
