@@ -1,4 +1,6 @@
-using HelloWorldContract;
+using System.Linq;
+using System.Windows.Forms;
+using HelloWorldGUI;
 using Xunit;
 
 namespace Welranor.Tests
@@ -6,11 +8,17 @@ namespace Welranor.Tests
     public class HelloWorldTests
     {
         [Fact]
-        public void GreetingComesFromTheProviderThroughTheConsumerContainer()
+        public void TheShellMenuOpensHelloWorldWhoseButtonGreetsFromTheAgent()
         {
             var agent = Agents.Start("Agent42");
-            var hello = Agents.Service<IHelloWorld>(agent, "HelloWorldServiceId", "HelloWorldSCContainer");
-            Assert.Equal("Hello From Agent42", hello.Greeting());
+            Form main = WelranorShell.Program.CreateMainForm(agent);
+            main.Show();
+            var menu = (ToolStripMenuItem)main.MainMenuStrip.Items[0];
+            menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Hello World").PerformClick();
+            var hello = Ui.Open<FrmHelloWorld>();
+            Assert.Same(main, hello.MdiParent);
+            Assert.Equal("Hello From Agent42", Ui.Click(hello, "ButPressMe"));
+            main.Close();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -28,10 +29,19 @@ namespace Welranor.Tests
             return (T)parent.Controls.Find(name, true).First();
         }
 
-        public static void Click(Control parent, string button)
+        /// <summary>Presses the button; returns the text of a message box it showed, closing the box.</summary>
+        public static string Click(Control parent, string button)
         {
+            string shown = null;
+            System.Windows.Forms.Timer timer = WhenOpen<Form>(box =>
+            {
+                shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                box.Close();
+            }, "MessageBoxForm");
             Find<Button>(parent, button).PerformClick();
             Pump();
+            timer.Stop();
+            return shown;
         }
 
         /// <summary>Types text and leaves the box, so its binding takes the value.</summary>
@@ -51,17 +61,18 @@ namespace Welranor.Tests
         }
 
         /// <summary>Runs the action on the next window of type T once it opens, even a modal one.</summary>
-        public static void WhenOpen<T>(Action<T> action) where T : Form
+        public static System.Windows.Forms.Timer WhenOpen<T>(Action<T> action, string typeName = null) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (typeName == null || f.GetType().Name == typeName));
                 if (form == null) return;
                 timer.Stop();
                 action(form);
             };
             timer.Start();
+            return timer;
         }
     }
 }

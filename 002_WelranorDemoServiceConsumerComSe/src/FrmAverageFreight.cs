@@ -12,8 +12,8 @@ namespace Welranor.DemoServiceConsumerComSet
         private Label LabHeader;
         private Label LabFrom;
         private Label LabTo;
-        internal DateTimePicker DtpFrom;
-        internal DateTimePicker DtpTo;
+        internal DatePicker DtpFrom;
+        internal DatePicker DtpTo;
         private Button ButOk;
         private Button ButCancel;
 
@@ -30,8 +30,8 @@ namespace Welranor.DemoServiceConsumerComSet
             this.LabHeader = new System.Windows.Forms.Label();
             this.LabFrom = new System.Windows.Forms.Label();
             this.LabTo = new System.Windows.Forms.Label();
-            this.DtpFrom = new System.Windows.Forms.DateTimePicker();
-            this.DtpTo = new System.Windows.Forms.DateTimePicker();
+            this.DtpFrom = new DatePicker();
+            this.DtpTo = new DatePicker();
             this.ButOk = new System.Windows.Forms.Button();
             this.ButCancel = new System.Windows.Forms.Button();
             this.panel1.SuspendLayout();
@@ -127,5 +127,18 @@ namespace Welranor.DemoServiceConsumerComSet
         }
 
         #endregion
+
+        /// <summary>
+        /// Keeps giving its text after the dialog's window is gone, when the caller reads it; Mono's
+        /// picker answers "" without a window.
+        /// </summary>
+        internal class DatePicker : DateTimePicker
+        {
+            public override string Text
+            {
+                get { return IsHandleCreated ? base.Text : Value.ToString(CustomFormat); }
+                set { base.Text = value; }
+            }
+        }
     }
 }

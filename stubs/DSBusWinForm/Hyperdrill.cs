@@ -212,8 +212,48 @@ namespace Welranor.DSBus.WinForm.Hyperdrill
 
 namespace Welranor.DSBus.WinForm.DataEntry
 {
+    using System.ComponentModel;
+    using System.Globalization;
+    using System.Linq;
+    using System.Threading;
+
     public class FrmBaseDataEntry : FrmBaseForm
     {
         public Welranor.DSBus.WinForm.Hyperdrill.HyperdrillService HyperdrillService { get; set; }
+
+        /// <summary>
+        /// Mono's date picker takes bound text only in its own custom format, so the thread's short
+        /// date pattern becomes that format before the form binds; and Mono finds a binding's change
+        /// event only under the property's exact name ("Value", not "VALUE"), so the bindings that
+        /// update on change are hooked once the form has bound them.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            foreach (DateTimePicker picker in Descendants(this).OfType<DateTimePicker>().Where(p => p.Format == DateTimePickerFormat.Custom))
+            {
+                CultureInfo culture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
+                culture.DateTimeFormat.ShortDatePattern = picker.CustomFormat;
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            base.OnShown(e);
+            foreach (Control control in Descendants(this))
+            {
+                foreach (Binding binding in control.DataBindings)
+                {
+                    if (binding.DataSourceUpdateMode != DataSourceUpdateMode.OnPropertyChanged) continue;
+                    Binding changed = binding;
+                    TypeDescriptor.GetEvents(control).Find(binding.PropertyName + "Changed", true)?.AddEventHandler(control, new EventHandler((s, a) => changed.WriteValue()));
+                }
+            }
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control child in Descendants(control)) yield return child;
+            }
+        }
     }
 }
