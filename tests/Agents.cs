@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Welranor.Tests
 {
-    /// <summary>A started agent on a private copy of the settings, so tests never write bin/ServiceAgent.xml.</summary>
+    /// <summary>A started agent on a private copy of the shipped settings, so tests neither see nor write bin/ServiceAgent.xml.</summary>
     public static class Agents
     {
         public static ServiceAgent Start(string name = "TestAgent", string folder = null)
@@ -18,7 +18,7 @@ namespace Welranor.Tests
             {
                 folder = Path.Combine(Path.GetTempPath(), "welranor-" + Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServiceAgent.xml"), Path.Combine(folder, "ServiceAgent.xml"));
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "config", "ServiceAgent.xml"), Path.Combine(folder, "ServiceAgent.xml"));
             }
             ServiceAgent agent = new ServiceAgent { ConfigPath = folder, Name = name };
             agent.Initialize();
