@@ -196,7 +196,6 @@ namespace Welranor.Framework.Proxy
         public override IMessage Invoke(IMessage msg)
         {
             IMethodCallMessage call = (IMethodCallMessage)msg;
-            CallContext.SetData("SystemContextData", Container.ServiceAgent.CallContextData);
             call.LogicalCallContext.SetData("SystemContextData", Container.ServiceAgent.CallContextData);
             return Container.Send(proxyType, ServiceId, call);
         }
