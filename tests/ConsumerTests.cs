@@ -13,15 +13,28 @@ using Xunit;
 namespace Welranor.Tests
 {
     /// <summary>The consumer sets 002 and 003: entry forms opened from their browses, the freight drill, the call path, the report.</summary>
-    public class ConsumerTests
+    public class ConsumerTests : IDisposable
     {
         private readonly ServiceAgent agent = Agents.Start();
+        private readonly Form shell;
 
-        private FrmHyperdrill OpenDrill(string drillCode, int rights = 15)
+        public ConsumerTests()
         {
-            var drill = new FrmHyperdrill { DrillCode = drillCode, UserAccessRight = rights, ServiceAgent = agent };
-            drill.Show();
-            Ui.Pump();
+            shell = WelranorShell.Program.CreateMainForm(agent);
+            shell.Show();
+        }
+
+        public void Dispose()
+        {
+            shell.Close();
+        }
+
+        /// <summary>Opens a browse from the shell's menu, as an MDI child of the shell.</summary>
+        private FrmHyperdrill OpenDrill(string menuText)
+        {
+            ((ToolStripMenuItem)shell.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == menuText).PerformClick();
+            var drill = Ui.Open<FrmHyperdrill>();
+            Assert.Same(shell, drill.MdiParent);
             return drill;
         }
 
@@ -57,7 +70,6 @@ namespace Welranor.Tests
             Assert.Null(Ui.Click(Ui.Open<FrmCustomer>(), "ButOk"));
             Assert.Null(Browse(drill).Rows.Find("TSTF1"));
             Assert.Throws<IndexOutOfRangeException>(() => customers.GetCustomerCompanyName("TSTF1"));
-            drill.Close();
         }
 
         [Fact]
@@ -88,14 +100,14 @@ namespace Welranor.Tests
             Ui.Click(drill, "delete");
             Assert.Null(Ui.Click(Ui.Open<FrmProduct>(), "ButOk"));
             Assert.Empty(Browse(drill).Select("ProductName='Lookup Tea'"));
-            drill.Close();
         }
 
         [Fact]
         public void SalesEntryAddsAnOrderWithADetailRowThenUpdatesAndDeletesIt()
         {
             var sales = Agents.Service<ISales>(agent, "DemoSalesServiceId");
-            var drill = OpenDrill("ZSalesOrder");
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            var drill = OpenDrill("Sales Orders");
             Ui.Click(drill, "add");
             var entry = Ui.Open<FrmSalesEntry>();
             Ui.Click(entry, "ButCustomerId");
@@ -109,19 +121,19 @@ namespace Welranor.Tests
             Assert.Equal("Janet Leverling", Ui.Find<TextBox>(entry, "TxbEmployeeName").Text);
             Ui.Find<NumericUpDown>(entry, "NudFreight").Value = 6.5m;
             Ui.Type(entry, "TxbShipName", "Berglunds");
-            var details = Ui.Find<DataGridView>(entry, "DgrOrderDetails");
-            ((DataSet)details.DataSource).Tables["orderdetails"].Rows.Add(null, 2, 19m, 4);
+            Ui.TypeRow(Ui.Find<DataGridView>(entry, "DgrOrderDetails"), "2", "19", "4");
             int id = int.Parse(Ui.Click(entry, "ButOk"));
 
             DataRow order = sales.GetAllOrders(Agents.Search(new[] { "OrderID", "=", id.ToString(), "" })).Tables["orders"].Rows[0];
             Assert.Equal(new object[] { "BERGS", 3, 6.5m }, new[] { order["CustomerID"], order["EmployeeID"], order["Freight"] });
-            Assert.Equal(4, sales.GetOrderDetails(id).Tables["orderdetails"].Rows[0]["Quantity"]);
+            Assert.Equal(new object[] { 2, 19m, 4 }, sales.GetOrderDetails(id).Tables["orderdetails"].Rows.Cast<DataRow>().Single().ItemArray.Skip(1));
             Assert.NotNull(Browse(drill).Rows.Find(id));
 
             Ui.Select(drill, "OrderID", id);
             Ui.Click(drill, "update");
             entry = Ui.Open<FrmSalesEntry>();
             Assert.Equal("Berglunds snabbkop", Ui.Find<TextBox>(entry, "TxbCustomerCompanyName").Text);
+            Assert.Equal(2, Ui.Find<DataGridView>(entry, "DgrOrderDetails").Rows[0].Cells["ProductID"].Value);
             Ui.Click(entry, "ButOrderId");
             Assert.Equal(id, Browse(Ui.Open<FrmHyperdrill>()).Rows.Cast<DataRow>().Single()["OrderID"]);
             Ui.Find<NumericUpDown>(entry, "NudFreight").Value = 8m;
@@ -134,14 +146,18 @@ namespace Welranor.Tests
             Assert.Null(Ui.Click(Ui.Open<FrmSalesEntry>(), "ButOk"));
             Assert.Null(Browse(drill).Rows.Find(id));
             Assert.Empty(sales.GetAllOrders(Agents.Search(new[] { "OrderID", "=", id.ToString(), "" })).Tables["orders"].Rows);
-            drill.Close();
+            Assert.Same(culture, System.Globalization.CultureInfo.CurrentCulture);
         }
 
         [Fact]
         public void AverageFreightDrillShowsTheSelectedCustomersAverageBetweenTheDates()
         {
-            var orders = OpenDrill("ZSalesOrder");
+            var orders = OpenDrill("Sales Orders");
             Ui.Select(orders, "OrderID", 1);
+            Ui.WhenOpen<FrmAverageFreight>(dialog => Ui.Click(dialog, "ButCancel"));
+            Ui.Click(orders, "ZAverageFreight");
+            Assert.Same(orders, shell.MdiChildren.OfType<FrmHyperdrill>().Single());
+
             Ui.WhenOpen<FrmAverageFreight>(dialog =>
             {
                 Ui.Find<DateTimePicker>(dialog, "DtpFrom").Value = new DateTime(2026, 1, 1);
@@ -152,11 +168,6 @@ namespace Welranor.Tests
             var freight = Ui.Open<FrmHyperdrill>();
             Assert.Same(orders, freight.ParentDrillForm);
             Assert.Equal(40m, Browse(freight).Rows[0]["avgfreight"]);
-
-            Ui.WhenOpen<FrmAverageFreight>(dialog => Ui.Click(dialog, "ButCancel"));
-            Ui.Click(orders, "ZAverageFreight");
-            Assert.Same(freight, Ui.Open<FrmHyperdrill>());
-            orders.Close();
         }
 
         [Fact]

@@ -52,6 +52,19 @@ namespace Welranor.Tests
             foreach (Binding binding in control.DataBindings) binding.WriteValue();
         }
 
+        /// <summary>Types a row into the grid's new row cell by cell: current cell, edit, text, end of edit.</summary>
+        public static void TypeRow(DataGridView grid, params string[] texts)
+        {
+            int row = grid.NewRowIndex;
+            for (int column = 0; column < texts.Length; column++)
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[column];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = texts[column];
+                grid.EndEdit();
+            }
+        }
+
         /// <summary>Selects the browse row whose column holds the value.</summary>
         public static void Select(Control parent, string column, object value)
         {

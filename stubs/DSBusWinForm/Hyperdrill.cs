@@ -73,19 +73,28 @@ namespace Welranor.DSBus.WinForm.Hyperdrill
         public List<ExternalSearch> ExternalSearchs { get; } = new List<ExternalSearch>();
         public HyperdrillService HyperdrillService { get; private set; }
 
-        protected override void OnLoad(EventArgs e)
+        /// <summary>
+        /// The drill's service starts before the window is first shown, and a drill whose service does
+        /// not initialize is never shown: Mono cannot close an MDI child inside its own Show().
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
         {
-            base.OnLoad(e);
+            if (value && HyperdrillService == null && !StartService())
+            {
+                Dispose();
+                return;
+            }
+            base.SetVisibleCore(value);
+        }
+
+        private bool StartService()
+        {
             Drill = ServiceAgent.ConfigManager.GetConfigTable("drills").Select("drillcode='" + DrillCode.Replace("'", "''") + "'")[0];
             Text = (string)Drill["title"];
             string serviceType = Convert.ToString(Drill["hyperdrillservice"]);
             HyperdrillService = serviceType == "" ? new HyperdrillService() : (HyperdrillService)Activator.CreateInstance(Type.GetType(serviceType, true));
             HyperdrillService.FrmHyperdrill = this;
-            if (!HyperdrillService.Initialize())
-            {
-                Close();
-                return;
-            }
+            if (!HyperdrillService.Initialize()) return false;
 
             bool entryForm = Convert.ToString(Drill["entryform"]) != "";
             AddButton("add", entryForm && (UserAccessRight & AccessRight.Add) != 0);
@@ -93,6 +102,7 @@ namespace Welranor.DSBus.WinForm.Hyperdrill
             AddButton("delete", entryForm && (UserAccessRight & AccessRight.Delete) != 0);
             AddButton("ok", (UserAccessRight & AccessRight.Ok) != 0);
             AddButton(Convert.ToString(Drill["childdrill"]), Convert.ToString(Drill["childdrill"]) != "");
+            return true;
         }
 
         private void AddButton(string key, bool allowed)
@@ -221,14 +231,18 @@ namespace Welranor.DSBus.WinForm.DataEntry
     {
         public Welranor.DSBus.WinForm.Hyperdrill.HyperdrillService HyperdrillService { get; set; }
 
+        private CultureInfo culture;
+
         /// <summary>
         /// Mono's date picker takes bound text only in its own custom format, so the thread's short
-        /// date pattern becomes that format before the form binds; and Mono finds a binding's change
+        /// date pattern becomes that format while the form is open; Mono finds a binding's change
         /// event only under the property's exact name ("Value", not "VALUE"), so the bindings that
-        /// update on change are hooked once the form has bound them.
+        /// update on change are hooked once the form has bound them; and Mono's grid loses the rows
+        /// typed into it while it is bound, so a bound grid is shown unbound and writes each edit back.
         /// </summary>
         protected override void OnShown(EventArgs e)
         {
+            culture = Thread.CurrentThread.CurrentCulture;
             foreach (DateTimePicker picker in Descendants(this).OfType<DateTimePicker>().Where(p => p.Format == DateTimePickerFormat.Custom))
             {
                 CultureInfo culture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
@@ -245,6 +259,28 @@ namespace Welranor.DSBus.WinForm.DataEntry
                     TypeDescriptor.GetEvents(control).Find(binding.PropertyName + "Changed", true)?.AddEventHandler(control, new EventHandler((s, a) => changed.WriteValue()));
                 }
             }
+            foreach (DataGridView grid in Descendants(this).OfType<DataGridView>().Where(g => g.DataSource is DataSet)) Unbind(grid);
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+            base.OnFormClosed(e);
+        }
+
+        private static void Unbind(DataGridView grid)
+        {
+            DataTable table = ((DataSet)grid.DataSource).Tables[grid.DataMember];
+            grid.DataSource = null;
+            foreach (DataGridViewColumn column in grid.Columns) column.ValueType = table.Columns[column.DataPropertyName].DataType;
+            foreach (DataRow row in table.Rows) grid.Rows[grid.Rows.Add(grid.Columns.Cast<DataGridViewColumn>().Select(c => row[c.DataPropertyName]).ToArray())].Tag = row;
+            grid.CellEndEdit += (s, e) =>
+            {
+                DataGridViewRow gridRow = grid.Rows[e.RowIndex];
+                if (gridRow.Tag == null) table.Rows.Add((DataRow)(gridRow.Tag = table.NewRow()));
+                foreach (DataGridViewCell cell in gridRow.Cells) ((DataRow)gridRow.Tag)[grid.Columns[cell.ColumnIndex].DataPropertyName] = cell.Value ?? DBNull.Value;
+            };
+            grid.UserDeletingRow += (s, e) => ((DataRow)e.Row.Tag)?.Delete();
         }
 
         private static IEnumerable<Control> Descendants(Control parent)
