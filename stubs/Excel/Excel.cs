@@ -59,11 +59,18 @@ namespace Microsoft.Office.Core
         public string Caption { get; set; }
         public event _CommandBarButtonEvents_ClickEventHandler Click;
 
-        /// <summary>What Excel does when the button is pressed.</summary>
+        /// <summary>What Excel does when the button is pressed: what the add-in throws is reported and Excel keeps running.</summary>
         public void Execute()
         {
             bool cancelDefault = false;
-            Click?.Invoke(this, ref cancelDefault);
+            try
+            {
+                Click?.Invoke(this, ref cancelDefault);
+            }
+            catch (Exception error)
+            {
+                Console.WriteLine(error);
+            }
         }
     }
 }
