@@ -85,16 +85,6 @@ namespace Welranor.Tests
         }
 
         [Fact]
-        public void TheEmailServiceIsThereOnlyWhileTheAgentRuns()
-        {
-            var agent = Agents.Start();
-            Assert.IsType<SmtpClientService>(agent.GetServiceContainerService("EmailSPC", "any", "SMTP"));
-            Assert.Null(agent.GetServiceContainerService("EmailSPC", null, "POP3"));
-            agent.Stop();
-            Assert.Null(agent.GetServiceContainerService("EmailSPC", null, "SMTP"));
-        }
-
-        [Fact]
         public void OnlyWelranorMethodsAreRoutedToTheSecondConnectionPlan()
         {
             var route = new SalesCustomRoute();

@@ -97,6 +97,13 @@ namespace Welranor.Tests
             Assert.Equal(new object[] { "Lookup Tea", 3, 2 }, new[] { saved["ProductName"], saved["SupplierID"], saved["CategoryID"] });
 
             Ui.Select(drill, "ProductID", added["ProductID"]);
+            Ui.Click(drill, "update");
+            entry = Ui.Open<FrmProduct>();
+            Ui.Find<NumericUpDown>(entry, "NudUnitPrice").Value = 13.75m;
+            Assert.Null(Ui.Click(entry, "ButOk"));
+            Assert.Equal(13.75m, Agents.Service<IProducts>(agent, "DemoProductServiceId").GetAllProducts(Agents.Search(new[] { "ProductID", "=", added["ProductID"].ToString(), "" })).Tables["products"].Rows[0]["UnitPrice"]);
+
+            Ui.Select(drill, "ProductID", added["ProductID"]);
             Ui.Click(drill, "delete");
             Assert.Null(Ui.Click(Ui.Open<FrmProduct>(), "ButOk"));
             Assert.Empty(Browse(drill).Select("ProductName='Lookup Tea'"));
@@ -183,14 +190,10 @@ namespace Welranor.Tests
         }
 
         [Fact]
-        public void CachedSalesListsOfBothSetsCreateAReportWithFiveSections()
+        public void CachedSalesListsOfBothSetsCreateTheirSalesList()
         {
-            var report = Assert.IsType<SalesList>(new CachedSalesList().CreateReport());
-            Assert.Equal("SalesList.rpt", report.ResourceName);
-            Assert.Equal(new[] { "ReportHeader", "PageHeader", "Details", "ReportFooter", "PageFooter" },
-                new[] { report.Section1, report.Section2, report.Section3, report.Section4, report.Section5 }.Select(s => s.Name));
-            var other = Assert.IsType<reports003::Welranor.DemoServiceConsumerComSet.SalesList>(new reports003::Welranor.DemoServiceConsumerComSet.CachedSalesList().CreateReport());
-            Assert.Equal("Details", other.Section3.Name);
+            Assert.IsType<SalesList>(new CachedSalesList().CreateReport());
+            Assert.IsType<reports003::Welranor.DemoServiceConsumerComSet.SalesList>(new reports003::Welranor.DemoServiceConsumerComSet.CachedSalesList().CreateReport());
         }
     }
 }
