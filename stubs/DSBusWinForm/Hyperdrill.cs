@@ -231,7 +231,7 @@ namespace Welranor.DSBus.WinForm.DataEntry
     {
         public Welranor.DSBus.WinForm.Hyperdrill.HyperdrillService HyperdrillService { get; set; }
 
-        private CultureInfo culture;
+        private CultureInfo previousCulture;
 
         /// <summary>
         /// Mono's date picker takes bound text only in its own custom format, so the thread's short
@@ -242,7 +242,7 @@ namespace Welranor.DSBus.WinForm.DataEntry
         /// </summary>
         protected override void OnShown(EventArgs e)
         {
-            culture = Thread.CurrentThread.CurrentCulture;
+            previousCulture = Thread.CurrentThread.CurrentCulture;
             foreach (DateTimePicker picker in Descendants(this).OfType<DateTimePicker>().Where(p => p.Format == DateTimePickerFormat.Custom))
             {
                 CultureInfo culture = (CultureInfo)Thread.CurrentThread.CurrentCulture.Clone();
@@ -264,7 +264,7 @@ namespace Welranor.DSBus.WinForm.DataEntry
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            Thread.CurrentThread.CurrentCulture = culture;
+            Thread.CurrentThread.CurrentCulture = previousCulture;
             base.OnFormClosed(e);
         }
 
