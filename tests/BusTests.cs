@@ -46,7 +46,7 @@ namespace Welranor.Tests
         }
 
         [Fact]
-        public void AFailedCallMailsTheErrorOnlyUnderTheContractTerm()
+        public void AFailedCallMailsTheErrorOnlyUnderTheContractTermWhileTheEmailContainerRuns()
         {
             using (var smtp = SimpleSmtpServer.Start())
             {
@@ -59,6 +59,10 @@ namespace Welranor.Tests
                 Assert.Equal("ops@example.test", mail.ToAddresses.Single().Address);
                 Assert.Equal("System Error Notification", mail.Headers["Subject"]);
                 Assert.Contains("IndexOutOfRangeException", mail.MessageParts[0].BodyData);
+
+                agent.Stop();
+                Assert.Throws<IndexOutOfRangeException>(() => customers.GetCustomerCompanyName("NONE"));
+                Assert.Equal(1, smtp.ReceivedEmailCount);
 
                 agent.ConfigManager.GetConfigTable("contractterms").Select("contract='Welranor.DemoServiceContracts.ICustomers'")[0].Delete();
                 Assert.Throws<IndexOutOfRangeException>(() => customers.GetCustomerCompanyName("NONE"));

@@ -60,7 +60,11 @@ namespace Welranor.DemoDSBusComSet
 				{
 					IEmail emailService=GetEmailService();
 					
-					emailService.SendMail("System Error Notification",ex.ToString());
+					// A stopped or not yet started email container has no service to send with.
+					if(emailService!=null)
+					{
+						emailService.SendMail("System Error Notification",ex.ToString());
+					}
 				}
 			}
 		}
@@ -113,7 +117,7 @@ namespace Welranor.DemoDSBusComSet
 
 		/// <summary>
 		/// The type "SMTP" must match what EmailServiceProviderContainer answers to in
-		/// GetContainerService.
+		/// GetContainerService; null while that container is stopped.
 		/// </summary>
 		private IEmail GetEmailService()
 		{
