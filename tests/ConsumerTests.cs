@@ -75,6 +75,8 @@ namespace Welranor.Tests
         [Fact]
         public void ProductEntryAddsAProductWithTheSupplierAndCategoryPickedInTheirLookups()
         {
+            // The new product's id is above 100, the spinners' default maximum.
+            Agents.Db(agent).ExeNonQuery("ALTER TABLE Products AUTO_INCREMENT=101");
             var drill = OpenDrill("Products");
             Ui.Click(drill, "add");
             var entry = Ui.Open<FrmProduct>();

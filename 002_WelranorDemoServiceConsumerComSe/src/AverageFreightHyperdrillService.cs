@@ -54,10 +54,12 @@ namespace Welranor.DemoServiceConsumerComSet
                 base.FrmHyperdrill.ExternalSearchs.Add(exCustomer);
                 base.FrmHyperdrill.ExternalSearchs.Add(exOrderDate);
 
+                frm.Dispose();
                 return true;
             }
             else
             {
+                frm.Dispose();
                 return false;
             }
         }

@@ -11,15 +11,10 @@ namespace Welranor.DemoServiceConsumerComSet
     /// </summary>
     public class DemoConsumerSinkProcessor : BaseSinkProcessor
     {
-        /// <summary>
-        /// Held in a field, so concurrent calls through one instance overwrite each other's start
-        /// time.
-        /// </summary>
-        DateTime start;
-
         protected override void ProcessRequest(System.Runtime.Remoting.Messaging.IMessage message, System.Runtime.Remoting.Channels.ITransportHeaders headers, ref System.IO.Stream stream, ref object state)
         {
-            start = DateTime.Now;
+            // The start time travels in the call's own state to its response.
+            state = DateTime.Now;
 
             IMethodCallMessage msg = (IMethodCallMessage) message;
 
@@ -37,9 +32,7 @@ namespace Welranor.DemoServiceConsumerComSet
 
         protected override void ProcessResponse(System.Runtime.Remoting.Messaging.IMessage message, System.Runtime.Remoting.Channels.ITransportHeaders headers, ref System.IO.Stream stream, object state)
         {
-            // Measures from the most recent request, not necessarily the one this reply belongs
-            // to.
-            TimeSpan elapse = DateTime.Now.Subtract(start);
+            TimeSpan elapse = DateTime.Now.Subtract((DateTime)state);
             string strLine = DateTime.Now.ToString() + " -----  Elapse:" + elapse.TotalSeconds;
             File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "\\ConsumerCall.log", strLine + "\r\n");
             base.ProcessResponse(message, headers, ref stream, state);

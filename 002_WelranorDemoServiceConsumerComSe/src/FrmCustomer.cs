@@ -54,9 +54,9 @@ namespace Welranor.DemoServiceConsumerComSet
         {
             if (HyperdrillService.ExplorerBarKeyPressed == "add")
             {
-                // In add mode the browser row is fetched and a blank row is appended, which the
-                // text boxes then bind to.
-                dsData = HyperdrillService.GetBrowserData(SelectMode.BrowserDataRow);
+                // In add mode an empty browser table is fetched and a blank row is appended, which
+                // the text boxes then bind to.
+                dsData = HyperdrillService.GetBrowserData(SelectMode.EmptyRow);
                 DataRow newRow = dsData.Tables["customers"].NewRow();
                 // Placeholder ID; the box stays editable in add mode so the user can replace it.
                 newRow["CustomerID"] = "00000";
@@ -64,7 +64,7 @@ namespace Welranor.DemoServiceConsumerComSet
             }
             else
             {
-                dsData = HyperdrillService.GetBrowserData(SelectMode.AllBrowserData);
+                dsData = HyperdrillService.GetBrowserData(SelectMode.SelectedRow);
             }
         }
 

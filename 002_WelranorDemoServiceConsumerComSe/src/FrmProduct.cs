@@ -510,6 +510,11 @@ namespace Welranor.DemoServiceConsumerComSet
             // NudProductId
             // 
             this.NudProductId.Location = new System.Drawing.Point(47, 91);
+            this.NudProductId.Maximum = new decimal(new int[] {
+            2147483647,
+            0,
+            0,
+            0});
             this.NudProductId.Name = "NudProductId";
             this.NudProductId.ReadOnly = true;
             this.NudProductId.Size = new System.Drawing.Size(120, 21);
