@@ -12,7 +12,7 @@ namespace Welranor.Tests
     public class OfficeTests
     {
         [Fact]
-        public void TheBarLogsInFillsTheProductsShowsTheSettingsAndLogsOut()
+        public void TheBarShowsTheSettingsLogsInFillsTheProductsAndLogsOutAndInAgain()
         {
             var excel = new Microsoft.Office.Interop.Excel.Application();
             Form window = ExcelStandIn.Program.CreateWindow(excel, ExcelStandIn.Program.LoadAddIn("OfficeDemo.Connect"));
@@ -24,6 +24,17 @@ namespace Welranor.Tests
             Action<string> press = caption => { strip.Items.Cast<ToolStripItem>().Single(i => i.Text == caption).PerformClick(); Ui.Pump(); };
             Func<ServiceAgent> agent = () => (ServiceAgent)typeof(OfficeDemo.Connect).GetField("serviceAgent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
+            var console = new System.IO.StringWriter();
+            System.IO.TextWriter output = Console.Out;
+            Console.SetOut(console);
+            press("Product");
+            Console.SetOut(output);
+            Assert.Equal("", console.ToString());
+            Assert.Null(((Microsoft.Office.Interop.Excel.Range)excel.Cells[1, 1]).Value2);
+
+            press("Service Agent");
+            Assert.Contains("OfficeServiceAgent", Ui.Open<FrmServiceAgent>().Controls.OfType<Label>().Single().Text);
+
             press("Login");
             Assert.NotNull(agent().GetServiceContainerService("EmailSPC", null, "SMTP"));
 
@@ -32,11 +43,10 @@ namespace Welranor.Tests
             Assert.Equal("Chai", ((Microsoft.Office.Interop.Excel.Range)excel.Cells[2, 2]).Value2);
             Assert.Equal(18m, ((Microsoft.Office.Interop.Excel.Range)excel.Cells[2, 6]).Value2);
 
-            press("Service Agent");
-            Assert.Contains("OfficeServiceAgent", Ui.Open<FrmServiceAgent>().Controls.OfType<Label>().Single().Text);
-
             press("Logout");
             Assert.Null(agent().GetServiceContainerService("EmailSPC", null, "SMTP"));
+            press("Login");
+            Assert.NotNull(agent().GetServiceContainerService("EmailSPC", null, "SMTP"));
             window.Close();
         }
     }

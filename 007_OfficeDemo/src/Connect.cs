@@ -131,8 +131,8 @@ namespace OfficeDemo
         #region Logic
         private void StartServiceAgent(bool start)
         {
-            // The agent is created and initialized only once; later calls, even with start set,
-            // neither re-initialize it nor start it again.
+            // The agent is created and initialized only once; each call with start set starts it,
+            // also after the settings were shown or after a logout.
             if (serviceAgent == null)
             {
                 serviceAgent = new Welranor.Framework.Agent.ServiceAgent();
@@ -143,11 +143,10 @@ namespace OfficeDemo
                 serviceAgent.ModuleId = "OfficeDemo";
 
                 serviceAgent.Initialize();
-
-                // Showing the settings initializes the agent without starting it, so after that a
-                // login reaches only the null check and does not start it.
-                if (start) { serviceAgent.Start(); }
             }
+
+            // Showing the settings initializes the agent without starting it.
+            if (start) { serviceAgent.Start(); }
         }
 
         private void ShowServiceAgent()
@@ -163,8 +162,8 @@ namespace OfficeDemo
 
         private void ProcessLogout()
         {
-            // Logging out before any agent exists does nothing, and the agent is kept after Stop,
-            // so a later login does not start it again.
+            // Logging out before any agent exists does nothing, and the agent is kept after Stop
+            // for a later login to start again.
             if (serviceAgent != null)
             {
                 serviceAgent.Stop();
@@ -172,11 +171,12 @@ namespace OfficeDemo
         }
 
         /// <summary>
-        /// Assumes serviceAgent is already set by a login or by showing its settings; the first
-        /// lookup runs on a null agent if neither has run.
+        /// Needs serviceAgent set by a login or by showing its settings; before either it does
+        /// nothing.
         /// </summary>
         private void ProcessProduct()
         {
+            if (serviceAgent == null) { return; }
             string scContainerId = serviceAgent.GetServiceAgentData("DemoSCContainer");
             string productServiceId = serviceAgent.GetServiceAgentData("DemoProductServiceId");
             Welranor.DemoServiceContracts.IProducts products = (Welranor.DemoServiceContracts.IProducts)
