@@ -30,15 +30,19 @@ namespace Welranor.Tests
         }
 
         [Fact]
-        public void AFailedDetailInsertRollsTheOrderBack()
+        public void AFailedDetailInsertRollsTheOrderBackAndFailsTheCall()
         {
             ISales sales = Agents.Service<ISales>(agent, "DemoSalesServiceId");
             int before = sales.GetAllOrders(null).Tables["orders"].Rows.Count;
             DataSet order = new DataSet();
             order.ReadXmlSchema(new System.IO.StringReader(sales.GetAllOrdersSchema()));
             Record(order, "orders", ("OrderID", 0), ("CustomerID", "BERGS"));
-            sales.AddSales(order, Record(sales.GetOrderDetailsSchema(), "orderdetails", ("ProductID", 1), ("UnitPrice", 1e12m)));
+            Assert.ThrowsAny<Exception>(() => sales.AddSales(order, Record(sales.GetOrderDetailsSchema(), "orderdetails", ("ProductID", 1), ("UnitPrice", 1e12m))));
             Assert.Equal(before, sales.GetAllOrders(null).Tables["orders"].Rows.Count);
+
+            DataSet first = sales.GetAllOrders(Agents.Search(new[] { "OrderID", "=", "1", "" }));
+            Assert.ThrowsAny<Exception>(() => sales.UpdateSales(first, Record(sales.GetOrderDetailsSchema(), "orderdetails", ("ProductID", 1), ("UnitPrice", 1e12m))));
+            Assert.Equal(2, sales.GetOrderDetails(1).Tables["orderdetails"].Rows.Count);
         }
 
         [Fact]

@@ -154,8 +154,14 @@ namespace Welranor.DemoServiceProviderComSet
 				CreateParam(dbCommand,"CustomerID",DbType.String,dr["CustomerID"])
 				);
 
-			dbCommand.ExecuteNonQuery();	
-			dbConnection.Close();
+			try
+			{
+				dbCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				dbConnection.Close();
+			}
 		}
 ////***** ending of the example code
 

@@ -66,24 +66,28 @@ namespace Welranor.DemoServiceProviderComSet
 			sqlInsert+=dataDML.ToDbf(dr["UnitsOnOrder"])+",";
 			sqlInsert+=dataDML.ToDbf(dr["ReorderLevel"])+")";
 
-			int count=dataDML.ExeNonQuery(sqlInsert);
-			if(count>0)
+			using(DbConnection dbConnection=dataDML.GetConnection())
 			{
-				dr["ProductID"]=GetMaxId();
-				dsRecord.AcceptChanges();
+				int count=dataDML.ExeNonQuery(sqlInsert,dbConnection,null);
+				if(count>0)
+				{
+					dr["ProductID"]=GetMaxId(dbConnection);
+					dsRecord.AcceptChanges();
+				}
 			}
 			return dsRecord;
 		}
 
-		private int GetMaxId()
+		private int GetMaxId(DbConnection conn)
 		{
 			DataDML dataDML=GetDataDML();
 
 			string sqlSelect=null;
 
-			sqlSelect="SELECT MAX(ProductID) FROM Products";
+			// The id the connection's own insert made, whatever other products came in since.
+			sqlSelect="SELECT LAST_INSERT_ID()";
 
-			DataSet dsMax=dataDML.ExeQueryDs(sqlSelect,"max");
+			DataSet dsMax=dataDML.ExeQueryDs(sqlSelect,"max",conn,null);
 
 			return Convert.ToInt32(dsMax.Tables["max"].Rows[0][0]);			
 		}

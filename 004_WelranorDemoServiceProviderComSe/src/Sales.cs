@@ -106,7 +106,8 @@ namespace Welranor.DemoServiceProviderComSet
                 }
                 catch (Exception)
                 {
-                    dbTransaction.Rollback();                    
+                    dbTransaction.Rollback();
+                    throw;
                 }
                 finally
                 {
@@ -156,9 +157,8 @@ namespace Welranor.DemoServiceProviderComSet
 
 				string sqlSelect=null;
 
-				sqlSelect="SELECT MAX(OrderID) FROM Orders";
-				sqlSelect+=" WHERE 1=1";
-				sqlSelect+=" and OrgCode = "+dataDML.ToDbf(GetOrgCode());
+				// The id this connection's own insert made, whatever other orders came in since.
+				sqlSelect="SELECT LAST_INSERT_ID()";
 
 				DataSet dsMax=dataDML.ExeQueryDs(sqlSelect,"order",conn,tran);
 
@@ -195,6 +195,7 @@ namespace Welranor.DemoServiceProviderComSet
                 catch (Exception)
                 {
                     dbTransaction.Rollback();
+                    throw;
                 }
                 finally
                 {
@@ -285,6 +286,7 @@ namespace Welranor.DemoServiceProviderComSet
                 catch (Exception)
                 {
                     dbTransaction.Rollback();
+                    throw;
                 }
                 finally
                 {
