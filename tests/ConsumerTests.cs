@@ -159,6 +159,20 @@ namespace Welranor.Tests
         }
 
         [Fact]
+        public void AnOrderSavedWithoutCustomerAndEmployeeOpensAgainWithNoNames()
+        {
+            var drill = OpenDrill("Sales Orders");
+            Ui.Click(drill, "add");
+            int id = int.Parse(Ui.Click(Ui.Open<FrmSalesEntry>(), "ButOk"));
+            Ui.Select(drill, "OrderID", id);
+            Ui.Click(drill, "delete");
+            var entry = Ui.Open<FrmSalesEntry>();
+            Assert.Equal("", Ui.Find<TextBox>(entry, "TxbCustomerCompanyName").Text + Ui.Find<TextBox>(entry, "TxbEmployeeName").Text);
+            Assert.Null(Ui.Click(entry, "ButOk"));
+            Assert.Null(Browse(drill).Rows.Find(id));
+        }
+
+        [Fact]
         public void AverageFreightDrillShowsTheSelectedCustomersAverageBetweenTheDates()
         {
             var orders = OpenDrill("Sales Orders");

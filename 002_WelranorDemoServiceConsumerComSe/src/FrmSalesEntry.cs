@@ -191,14 +191,21 @@ namespace Welranor.DemoServiceConsumerComSet
                 "TEXT", dsData.Tables["orders"], "ShipName"));
 
             // In add mode the new row has no CustomerID or EmployeeID yet, so the name lookups are
-            // skipped. In every other mode, row 0 must hold both values.
+            // skipped. In every other mode each lookup runs when row 0 holds its value; an order
+            // saved with the customer or the employee left blank has no name to look up.
             if (HyperdrillService.ExplorerBarKeyPressed != "add")
             {
-                TxbCustomerCompanyName.Text = GetCustomerService().GetCustomerCompanyName(
-                    Convert.ToString(dsData.Tables["orders"].Rows[0]["CustomerID"]));
+                if (Convert.ToString(dsData.Tables["orders"].Rows[0]["CustomerID"]) != "")
+                {
+                    TxbCustomerCompanyName.Text = GetCustomerService().GetCustomerCompanyName(
+                        Convert.ToString(dsData.Tables["orders"].Rows[0]["CustomerID"]));
+                }
 
-                TxbEmployeeName.Text = GetEmployeeService().GetEmployeeName(
-                    Convert.ToInt32(dsData.Tables["orders"].Rows[0]["EmployeeID"]));
+                if (Convert.ToString(dsData.Tables["orders"].Rows[0]["EmployeeID"]) != "")
+                {
+                    TxbEmployeeName.Text = GetEmployeeService().GetEmployeeName(
+                        Convert.ToInt32(dsData.Tables["orders"].Rows[0]["EmployeeID"]));
+                }
             }
 
             // With column generation off, the grid shows only the three designer columns, matched
