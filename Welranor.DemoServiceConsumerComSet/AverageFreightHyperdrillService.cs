@@ -14,8 +14,7 @@ namespace Welranor.DemoServiceConsumerComSet
         {
             // A cancelled date dialog aborts initialization, so the drill-down never opens and
             // base initialization is skipped.
-            bool showForm = this.ShowFreightForm();
-            if(showForm == false)
+            if(this.ShowFreightForm() == false)
                 return false;
 
             return base.Initialize();

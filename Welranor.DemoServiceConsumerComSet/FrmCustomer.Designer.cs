@@ -54,7 +54,7 @@ namespace Welranor.DemoServiceConsumerComSet
             this.TxbCompanyName = new System.Windows.Forms.TextBox();
             this.LabCompanyName = new System.Windows.Forms.Label();
             this.TxbCustomerId = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.LabCustomerId = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -276,14 +276,14 @@ namespace Welranor.DemoServiceConsumerComSet
             this.TxbCustomerId.Size = new System.Drawing.Size(100, 21);
             this.TxbCustomerId.TabIndex = 1;
             // 
-            // label1
+            // LabCustomerId
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(38, 76);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(71, 13);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "Customer ID:";
+            this.LabCustomerId.AutoSize = true;
+            this.LabCustomerId.Location = new System.Drawing.Point(38, 76);
+            this.LabCustomerId.Name = "LabCustomerId";
+            this.LabCustomerId.Size = new System.Drawing.Size(71, 13);
+            this.LabCustomerId.TabIndex = 0;
+            this.LabCustomerId.Text = "Customer ID:";
             // 
             // FrmCustomer
             // 
@@ -314,7 +314,7 @@ namespace Welranor.DemoServiceConsumerComSet
             this.Controls.Add(this.TxbCompanyName);
             this.Controls.Add(this.LabCompanyName);
             this.Controls.Add(this.TxbCustomerId);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.LabCustomerId);
             this.Name = "FrmCustomer";
             this.Text = "Customer Entry";
             this.Shown += new System.EventHandler(this.FrmCustomer_Shown);
@@ -327,7 +327,7 @@ namespace Welranor.DemoServiceConsumerComSet
 
         #endregion
 
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label LabCustomerId;
         private System.Windows.Forms.TextBox TxbCustomerId;
         private System.Windows.Forms.TextBox TxbCompanyName;
         private System.Windows.Forms.Label LabCompanyName;

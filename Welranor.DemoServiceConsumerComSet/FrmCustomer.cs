@@ -31,10 +31,10 @@ namespace Welranor.DemoServiceConsumerComSet
             {
                 ProcessRecord();    
             }
-            catch (Exception eex)
+            catch (Exception ex)
             {                
                 // A failure shows the full exception and leaves the form open.
-                MessageBox.Show(eex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 

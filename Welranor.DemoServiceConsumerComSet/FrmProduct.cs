@@ -26,7 +26,7 @@ namespace Welranor.DemoServiceConsumerComSet
         private NumericUpDown NudCategoryId;
         private TextBox TxbQtyPerUnit;
         private Label LabQtyPerUnit;
-        private Label LanUnitPrice;
+        private Label LabUnitPrice;
         private NumericUpDown NudUnitPrice;
         private Label LabUnitsOnOrder;
         private NumericUpDown NudUnitsOnOrder;
@@ -153,11 +153,9 @@ namespace Welranor.DemoServiceConsumerComSet
             // again on every call.
             string containerServiceName = ServiceAgent.GetServiceAgentData("DemoSCContainer");
             string serviceId = ServiceAgent.GetServiceAgentData("DemoProductServiceId");
-            object objClientService = ServiceAgent.GetServiceContainerService(containerServiceName, serviceId, "RemoteServiceConsumer");
-
             // If the container returns something that is not IProducts, this cast throws
             // InvalidCastException.
-            return (IProducts)objClientService;
+            return (IProducts)ServiceAgent.GetServiceContainerService(containerServiceName, serviceId, "RemoteServiceConsumer");
         }
 
         /// <summary>
@@ -177,12 +175,11 @@ namespace Welranor.DemoServiceConsumerComSet
             NudReorderLevel.DataBindings.Add(CreateBinding("VALUE", dsData.Tables["products"], "ReorderLevel"));
         }
 
-        private Binding CreateBinding(string vt, object dataSource, string field)
+        private Binding CreateBinding(string propertyName, object dataSource, string field)
         {
             // formattingEnabled is false and updates fire OnPropertyChanged, so each edit lands in
             // the row at once rather than on validation.
-            Binding textBinding = new Binding(vt, dataSource, field, false,DataSourceUpdateMode.OnPropertyChanged);
-            return textBinding;
+            return new Binding(propertyName, dataSource, field, false,DataSourceUpdateMode.OnPropertyChanged);
         }
 
         private void GetCurrentEntryFromHyperdrill()
@@ -274,7 +271,7 @@ namespace Welranor.DemoServiceConsumerComSet
             this.NudCategoryId = new System.Windows.Forms.NumericUpDown();
             this.TxbQtyPerUnit = new System.Windows.Forms.TextBox();
             this.LabQtyPerUnit = new System.Windows.Forms.Label();
-            this.LanUnitPrice = new System.Windows.Forms.Label();
+            this.LabUnitPrice = new System.Windows.Forms.Label();
             this.NudUnitPrice = new System.Windows.Forms.NumericUpDown();
             this.LabUnitsOnOrder = new System.Windows.Forms.Label();
             this.NudUnitsOnOrder = new System.Windows.Forms.NumericUpDown();
@@ -402,14 +399,14 @@ namespace Welranor.DemoServiceConsumerComSet
             this.LabQtyPerUnit.TabIndex = 21;
             this.LabQtyPerUnit.Text = "Quantity Per Unit:";
             // 
-            // LanUnitPrice
+            // LabUnitPrice
             // 
-            this.LanUnitPrice.AutoSize = true;
-            this.LanUnitPrice.Location = new System.Drawing.Point(43, 316);
-            this.LanUnitPrice.Name = "LanUnitPrice";
-            this.LanUnitPrice.Size = new System.Drawing.Size(56, 13);
-            this.LanUnitPrice.TabIndex = 24;
-            this.LanUnitPrice.Text = "Unit Price:";
+            this.LabUnitPrice.AutoSize = true;
+            this.LabUnitPrice.Location = new System.Drawing.Point(43, 316);
+            this.LabUnitPrice.Name = "LabUnitPrice";
+            this.LabUnitPrice.Size = new System.Drawing.Size(56, 13);
+            this.LabUnitPrice.TabIndex = 24;
+            this.LabUnitPrice.Text = "Unit Price:";
             // 
             // NudUnitPrice
             // 
@@ -555,7 +552,7 @@ namespace Welranor.DemoServiceConsumerComSet
             this.Controls.Add(this.NudReorderLevel);
             this.Controls.Add(this.LabUnitsOnOrder);
             this.Controls.Add(this.NudUnitsOnOrder);
-            this.Controls.Add(this.LanUnitPrice);
+            this.Controls.Add(this.LabUnitPrice);
             this.Controls.Add(this.NudUnitPrice);
             this.Controls.Add(this.TxbQtyPerUnit);
             this.Controls.Add(this.LabQtyPerUnit);

@@ -49,29 +49,29 @@ namespace Welranor.DemoServiceConsumerComSet
 
         private void ButOrderId_Click(object sender, EventArgs e)
         {
-            FrmHyperdrill FrmHyperdrill = new FrmHyperdrill();
-            FrmHyperdrill.DrillCode = "ZSalesOrder";
-            FrmHyperdrill.ServiceAgent = ServiceAgent;
-            FrmHyperdrill.UserAccessRight = 9;
+            FrmHyperdrill orderHyperdrill = new FrmHyperdrill();
+            orderHyperdrill.DrillCode = "ZSalesOrder";
+            orderHyperdrill.ServiceAgent = ServiceAgent;
+            orderHyperdrill.UserAccessRight = 9;
             // This opens the order browse list already filtered to the ID currently typed in the
             // box.
             ExternalSearch exSearch = new ExternalSearch();
             exSearch.FieldName = "OrderID";
             exSearch.Oper = "=";
             exSearch.ValueFrom = TxbOrderId.Text;
-            FrmHyperdrill.ExternalSearchs.Add(exSearch);
-            FrmHyperdrill.MdiParent = this.MdiParent;
-            FrmHyperdrill.Show();
+            orderHyperdrill.ExternalSearchs.Add(exSearch);
+            orderHyperdrill.MdiParent = this.MdiParent;
+            orderHyperdrill.Show();
         }
 
         private void ButCustomerId_Click(object sender, EventArgs e)
         {
-            FrmHyperdrill FrmHyperdrill = new FrmHyperdrill();
-            FrmHyperdrill.DrillCode = "ZCustomer";
-            FrmHyperdrill.ServiceAgent = ServiceAgent;
-            FrmHyperdrill.UserAccessRight = 9;
-            FrmHyperdrill.Show();
-            FrmHyperdrill.HyperdrillService.ExplorerBarButtonPressed +=
+            FrmHyperdrill cusHyperdrill = new FrmHyperdrill();
+            cusHyperdrill.DrillCode = "ZCustomer";
+            cusHyperdrill.ServiceAgent = ServiceAgent;
+            cusHyperdrill.UserAccessRight = 9;
+            cusHyperdrill.Show();
+            cusHyperdrill.HyperdrillService.ExplorerBarButtonPressed +=
                 new ExplorerBarButtonPressedEvent(CusHyperdrillService_ExplorerBarButtonPressed);
         }
 
@@ -89,18 +89,18 @@ namespace Welranor.DemoServiceConsumerComSet
                 TxbCustomerCompanyName.Text = Convert.ToString(
                     dsResult.Tables["zcustomers"].Rows[0]["CompanyName"]);
 
-                ((Form)((HyperdrillService)(sender)).FrmHyperdrill).Close();
+                ((HyperdrillService)sender).FrmHyperdrill.Close();
             }
         }
 
         private void ButEmployeeId_Click(object sender, EventArgs e)
         {
-            FrmHyperdrill FrmHyperdrill = new FrmHyperdrill();
-            FrmHyperdrill.DrillCode = "ZEmployee";
-            FrmHyperdrill.ServiceAgent = ServiceAgent;
-            FrmHyperdrill.UserAccessRight = 9;
-            FrmHyperdrill.Show();
-            FrmHyperdrill.HyperdrillService.ExplorerBarButtonPressed +=
+            FrmHyperdrill empHyperdrill = new FrmHyperdrill();
+            empHyperdrill.DrillCode = "ZEmployee";
+            empHyperdrill.ServiceAgent = ServiceAgent;
+            empHyperdrill.UserAccessRight = 9;
+            empHyperdrill.Show();
+            empHyperdrill.HyperdrillService.ExplorerBarButtonPressed +=
                 new ExplorerBarButtonPressedEvent(EmpHyperdrillService_ExplorerBarButtonPressed);
         }
 
@@ -120,7 +120,7 @@ namespace Welranor.DemoServiceConsumerComSet
                     Convert.ToString(
                     dsResult.Tables["zemployees"].Rows[0]["LastName"]);
 
-                ((Form)((HyperdrillService)(sender)).FrmHyperdrill).Close();
+                ((HyperdrillService)sender).FrmHyperdrill.Close();
             }
         }
 
@@ -215,11 +215,11 @@ namespace Welranor.DemoServiceConsumerComSet
             DgrOrderDetails.DataMember = "orderdetails";
         }
 
-        private Binding CreateBinding(string vt, object dataSource, string field)
+        private Binding CreateBinding(string propertyName, object dataSource, string field)
         {
             // OnPropertyChanged writes each edit straight into the row, so dsData already holds
             // the user's changes when OK runs, even if focus never leaves the control.
-            return new Binding(vt, dataSource, field, false,
+            return new Binding(propertyName, dataSource, field, false,
                 DataSourceUpdateMode.OnPropertyChanged);
         }
 
