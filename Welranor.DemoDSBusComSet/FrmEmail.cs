@@ -22,7 +22,7 @@ namespace Welranor.DemoDSBusComSet
 		private System.Windows.Forms.TextBox TxbTo;
 		private System.Windows.Forms.Label LabTo;
 		private System.Windows.Forms.Button ButSave;
-		private System.Windows.Forms.Button Cancel;
+		private System.Windows.Forms.Button ButCancel;
 		private System.Windows.Forms.TextBox TxbFrom;
 		private System.Windows.Forms.Label LabFrom;
 		
@@ -48,7 +48,7 @@ namespace Welranor.DemoDSBusComSet
 			this.Close();
 		}
 
-		private void Cancel_Click(object sender, System.EventArgs e)
+		private void ButCancel_Click(object sender, System.EventArgs e)
 		{
 			this.Close();
 		}
@@ -129,7 +129,7 @@ namespace Welranor.DemoDSBusComSet
 			this.TxbTo = new System.Windows.Forms.TextBox();
 			this.LabTo = new System.Windows.Forms.Label();
 			this.ButSave = new System.Windows.Forms.Button();
-			this.Cancel = new System.Windows.Forms.Button();
+			this.ButCancel = new System.Windows.Forms.Button();
 			this.TxbFrom = new System.Windows.Forms.TextBox();
 			this.LabFrom = new System.Windows.Forms.Label();
 			this.panel1.SuspendLayout();
@@ -215,15 +215,15 @@ namespace Welranor.DemoDSBusComSet
 			this.ButSave.UseVisualStyleBackColor = true;
 			this.ButSave.Click += new System.EventHandler(this.ButSave_Click);
 			// 
-			// Cancel
+			// ButCancel
 			// 
-			this.Cancel.Location = new System.Drawing.Point(224, 119);
-			this.Cancel.Name = "Cancel";
-			this.Cancel.Size = new System.Drawing.Size(75, 23);
-			this.Cancel.TabIndex = 20;
-			this.Cancel.Text = "Canel";
-			this.Cancel.UseVisualStyleBackColor = true;
-			this.Cancel.Click += new System.EventHandler(this.Cancel_Click);
+			this.ButCancel.Location = new System.Drawing.Point(224, 119);
+			this.ButCancel.Name = "ButCancel";
+			this.ButCancel.Size = new System.Drawing.Size(75, 23);
+			this.ButCancel.TabIndex = 20;
+			this.ButCancel.Text = "Canel";
+			this.ButCancel.UseVisualStyleBackColor = true;
+			this.ButCancel.Click += new System.EventHandler(this.ButCancel_Click);
 			// 
 			// TxbFrom
 			// 
@@ -247,7 +247,7 @@ namespace Welranor.DemoDSBusComSet
 			this.ClientSize = new System.Drawing.Size(324, 305);
 			this.Controls.Add(this.TxbFrom);
 			this.Controls.Add(this.LabFrom);
-			this.Controls.Add(this.Cancel);
+			this.Controls.Add(this.ButCancel);
 			this.Controls.Add(this.ButSave);
 			this.Controls.Add(this.TxbTo);
 			this.Controls.Add(this.LabTo);

@@ -101,7 +101,7 @@ namespace Welranor.DemoDSBusComSet
 			
 			to=Convert.ToString(rows[0]["to"]);
 
-			if(Convert.ToString(rows[0]["to"])=="")
+			if(to=="")
 			{
 					this.ServiceAgent.FileLog.Write("Smtp [to] not defined");
 
@@ -110,7 +110,7 @@ namespace Welranor.DemoDSBusComSet
 
 			from=Convert.ToString(rows[0]["from"]);
 
-			if(Convert.ToString(rows[0]["from"])=="")
+			if(from=="")
 			{
 					this.ServiceAgent.FileLog.Write("Smtp [from] not defined");
 
