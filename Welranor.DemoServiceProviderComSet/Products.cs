@@ -71,14 +71,14 @@ namespace Welranor.DemoServiceProviderComSet
 				int count=dataDML.ExeNonQuery(sqlInsert,dbConnection,null);
 				if(count>0)
 				{
-					dr["ProductID"]=GetMaxId(dbConnection);
+					dr["ProductID"]=GetProductId(dbConnection);
 					dsRecord.AcceptChanges();
 				}
 			}
 			return dsRecord;
 		}
 
-		private int GetMaxId(DbConnection conn)
+		private int GetProductId(DbConnection conn)
 		{
 			DataDML dataDML=GetDataDML();
 
@@ -87,9 +87,9 @@ namespace Welranor.DemoServiceProviderComSet
 			// The id the connection's own insert made, whatever other products came in since.
 			sqlSelect="SELECT LAST_INSERT_ID()";
 
-			DataSet dsMax=dataDML.ExeQueryDs(sqlSelect,"max",conn,null);
+			DataSet dsId=dataDML.ExeQueryDs(sqlSelect,"id",conn,null);
 
-			return Convert.ToInt32(dsMax.Tables["max"].Rows[0][0]);			
+			return Convert.ToInt32(dsId.Tables["id"].Rows[0][0]);			
 		}
 
 		public void UpdateProduct(DataSet dsRecord)

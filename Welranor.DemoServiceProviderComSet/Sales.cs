@@ -160,9 +160,9 @@ namespace Welranor.DemoServiceProviderComSet
 				// The id this connection's own insert made, whatever other orders came in since.
 				sqlSelect="SELECT LAST_INSERT_ID()";
 
-				DataSet dsMax=dataDML.ExeQueryDs(sqlSelect,"order",conn,tran);
+				DataSet dsId=dataDML.ExeQueryDs(sqlSelect,"order",conn,tran);
 
-				return Convert.ToInt32(dsMax.Tables["order"].Rows[0][0]);
+				return Convert.ToInt32(dsId.Tables["order"].Rows[0][0]);
 			}			
 
 		public void UpdateSales(DataSet dsOrder,DataSet dsOrderDetails)

@@ -12,7 +12,7 @@ namespace Welranor.DemoServiceProviderComSet
 
 {
 	/// <summary>
-	/// Summary description for SuppliersSP.
+	/// Summary description for Suppliers.
 	/// </summary>
 	[ExecutionInitializationInterceptor("SupplierInitializationInterceptor")]
 //The above attribute tells the SPContainer to call
@@ -114,7 +114,7 @@ namespace Welranor.DemoServiceProviderComSet
 
 		public override void InstanceObject(MarshalByRefObject obj)
 		{
-			//Setting the maximum allowable row aa 100
+			//Setting the maximum allowable rows as 100
 			((Suppliers)obj).MaxNo=100;
 		}
 
