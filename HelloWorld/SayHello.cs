@@ -21,7 +21,7 @@ namespace HelloWorld
         
         #endregion
 
-        #region IHelloWorld Members ###################################################
+        #region IHelloWorld Members
 
         public string Greeting()
         {

@@ -36,10 +36,8 @@ namespace HelloWorldGUI
             string containerName = ServiceAgent.GetServiceAgentData("HelloWorldSCContainer");
             string serviceId = ServiceAgent.GetServiceAgentData("HelloWorldServiceId");
 
-            // The double cast through object lets the returned value be converted to IHelloWorld
-            // whatever static type the call declares; a wrong runtime type throws
-            // InvalidCastException here.
-            return (IHelloWorld)(object)ServiceAgent.GetServiceContainerService(
+            // A wrong runtime type throws InvalidCastException here.
+            return (IHelloWorld)ServiceAgent.GetServiceContainerService(
                 containerName,
                 serviceId,
                 "RemoteServiceConsumer");

@@ -91,9 +91,8 @@ namespace OfficeDemo
         private Office.CommandBar CreateCommandBar()
         {
             // The final true makes the bar temporary, so Excel drops it on exit and it is built
-            // again on each startup; missing leaves the position argument at its default.
-            Office.CommandBar cmb = excelApp.CommandBars.Add("Jalbera", Office.MsoBarPosition.msoBarTop, missing, true);
-            return cmb;
+            // again on each startup; missing leaves the menu bar argument at its default.
+            return excelApp.CommandBars.Add("Jalbera", Office.MsoBarPosition.msoBarTop, missing, true);
         }
 
         private Office.CommandBar CmbWelranor = null;
@@ -101,28 +100,28 @@ namespace OfficeDemo
         // service agent
         private Office.CommandBarButton CbbServiceAgent = null;
 
-        private void CbbServiceAgent_Click(Microsoft.Office.Core.CommandBarButton barButton, ref bool someBool)
+        private void CbbServiceAgent_Click(Microsoft.Office.Core.CommandBarButton barButton, ref bool cancelDefault)
         {
             ShowServiceAgent();
         }
 
         // login
         private Office.CommandBarButton CbbLogin = null;
-        private void CbbLogin_Click(Microsoft.Office.Core.CommandBarButton barButton, ref bool someBool)
+        private void CbbLogin_Click(Microsoft.Office.Core.CommandBarButton barButton, ref bool cancelDefault)
         {
             ProcessLogin();
         }
 
         // logout
         private Office.CommandBarButton CbbLogout = null;
-        private void CbbLogout_Click(Microsoft.Office.Core.CommandBarButton barButton, ref bool someBool)
+        private void CbbLogout_Click(Microsoft.Office.Core.CommandBarButton barButton, ref bool cancelDefault)
         {
             ProcessLogout();
         }
 
         // product
         private Office.CommandBarButton CbbProduct = null;
-        private void CbbProduct_Click(Microsoft.Office.Core.CommandBarButton barButton, ref bool someBool)
+        private void CbbProduct_Click(Microsoft.Office.Core.CommandBarButton barButton, ref bool cancelDefault)
         {
             ProcessProduct();
         }
@@ -192,10 +191,10 @@ namespace OfficeDemo
             }
 
             // fill data
-            int xindex;
+            int rowIndex;
             int colCount;
             // Data starts on row 2, below the caption row; a table with 5 rows fills rows 2 to 6.
-            xindex = 2;
+            rowIndex = 2;
             colCount = productSet.Tables["products"].Columns.Count;
             // Cells are written one by one and only overwritten, so rows left over from an earlier
             // and longer load stay on the sheet.
@@ -205,10 +204,10 @@ namespace OfficeDemo
                 // - 1; with 3 columns, cells 1..3 take items 0..2.
                 for (int index = 1; index < colCount + 1; index++)
                 {
-                    ((Excel.Range)excelApp.Cells[xindex, index]).Value2 = dataRow[index - 1];
+                    ((Excel.Range)excelApp.Cells[rowIndex, index]).Value2 = dataRow[index - 1];
                 }
 
-                xindex = xindex + 1;
+                rowIndex = rowIndex + 1;
             }
             
         }
