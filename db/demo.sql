@@ -1,4 +1,4 @@
--- The demo database: the tables and columns that the SQL of 004 reads and writes, with a few rows.
+-- The demo database: the tables and columns that the SQL of the provider set reads and writes, with a few rows.
 DROP TABLE IF EXISTS OrderDetails, Orders, Products, Customers, Suppliers, Categories, Employees;
 
 CREATE TABLE Customers (

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Welranor.Tests
 {
-    /// <summary>The bus set 001: e-mail settings and sending, the service interceptor and the route.</summary>
+    /// <summary>The bus set Welranor.DemoDSBusComSet: e-mail settings and sending, the service interceptor and the route.</summary>
     public class BusTests
     {
         private static void SaveEmailSettings(Framework.Agent.ServiceAgent agent, string host, string port)

@@ -1,4 +1,4 @@
-extern alias reports003;
+extern alias reportComSet;
 using System;
 using System.Data;
 using System.IO;
@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Welranor.Tests
 {
-    /// <summary>The consumer sets 002 and 003: entry forms opened from their browses, the freight drill, the call path, the report.</summary>
+    /// <summary>The consumer sets Welranor.DemoServiceConsumerComSet and its report set: entry forms opened from their browses, the freight drill, the call path, the report.</summary>
     public class ConsumerTests : IDisposable
     {
         private readonly ServiceAgent agent = Agents.Start();
@@ -209,7 +209,7 @@ namespace Welranor.Tests
         public void CachedSalesListsOfBothSetsCreateTheirSalesList()
         {
             Assert.IsType<SalesList>(new CachedSalesList().CreateReport());
-            Assert.IsType<reports003::Welranor.DemoServiceConsumerComSet.SalesList>(new reports003::Welranor.DemoServiceConsumerComSet.CachedSalesList().CreateReport());
+            Assert.IsType<reportComSet::Welranor.DemoServiceConsumerComSet.SalesList>(new reportComSet::Welranor.DemoServiceConsumerComSet.CachedSalesList().CreateReport());
         }
     }
 }

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Welranor.Tests
 {
-    /// <summary>The add-in 007 in the Excel stand-in, its buttons pressed on the bar as a user would.</summary>
+    /// <summary>The add-in OfficeDemo in the Excel stand-in, its buttons pressed on the bar as a user would.</summary>
     public class OfficeTests
     {
         [Fact]

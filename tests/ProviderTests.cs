@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Welranor.Tests
 {
-    /// <summary>The services of 004 on the demo database, called through the consumer container.</summary>
+    /// <summary>The services of the provider set on the demo database, called through the consumer container.</summary>
     public class ProviderTests
     {
         private readonly Framework.Agent.ServiceAgent agent = Agents.Start();

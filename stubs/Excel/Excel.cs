@@ -1,4 +1,4 @@
-// Stand-in of Excel for the add-in 007: the add-in interface, command bars with buttons, and one
+// Stand-in of Excel for the add-in OfficeDemo: the add-in interface, command bars with buttons, and one
 // sheet of cells. Excel itself is not rebuilt; Program.cs beside this file plays its window.
 using System;
 using System.Collections.Generic;
